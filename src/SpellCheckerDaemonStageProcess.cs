@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using JetBrains.Annotations;
+using JetBrains.Application;
 using JetBrains.Application.Progress;
 using JetBrains.ReSharper.Daemon;
+using JetBrains.ReSharper.Feature.Services.Bulbs;
 using JetBrains.ReSharper.Psi;
 using JetBrains.ReSharper.Psi.CSharp;
 using JetBrains.ReSharper.Psi.CSharp.Tree;
@@ -73,6 +76,25 @@ namespace SpellCheckerPlugin
 
     public void ProcessBeforeInterior(ITreeNode element)
     {
+    }
+
+    public void ProcessAfterInterior(ITreeNode element)
+    {
+      if (element is not IDeclaredElement declaredElement)
+        return;
+
+      var spellChecker = Shell.Instance.GetComponent<SpellChecker>();
+      var name = declaredElement.ShortName;
+      foreach (Match word in Regex.Matches(name, "[A-Z]?[a-z]+|[A-Z]+(?![a-z])"))
+      {
+        if (spellChecker.CheckWord(word.Value))
+          continue;
+
+        var bulbItems = new List<IBulbItem>(spellChecker.Suggest(word.Value).Where(s => s.All(char.IsLetter))
+          .Select(s => new TypoBulbItem(declaredElement, name.Remove(word.Index, word.Length).Insert(word.Index, s))));
+        bulbItems.Add(new AddToDictionaryBulbItem(word.Value));
+        myHighlightings.Add(new HighlightingInfo(string.Format("Misspelled '{0}' in {1}", word.Value, name), bulbItems));
+      }
     }
 
     /// <summary>
